@@ -37,9 +37,10 @@ namespace AppServer {
         }
         
         public int ProgramLogin(object[] pDataIN, out object[] pDataOUT, out string pStError) {
-            Record("ProgramLogin", Text(pDataIN, 0));
+            string user = Text(pDataIN, 0);
+            Record("ProgramLogin", user);
             pDataOUT = null;
-            if (Text(pDataIN, 0) == "" || Text(pDataIN, 1) == "") {
+            if (user == "" || Text(pDataIN, 1) == "") {
                 pStError = "Usuario o contraseña vacíos";
                 return 1;
             }
