@@ -110,12 +110,12 @@ namespace KNmPalpsBD {
         
         public object AS_DataRequest(string ProviderName, object Data) {
             object[] aux;
-            if ((Data is System.DBNull == false)) {
+            if ((Data is object[])) {
                 aux = ((object[])(Data));
             }
             else {
                 aux = new object[1];
-                aux[0] = "";
+                aux[0] = ((Data is System.DBNull) ? "" : Data);
             }
             try {
                 return this.com.AS_DataRequest(ProviderName, aux);
@@ -226,12 +226,12 @@ namespace KNmPalpsBD {
             catch (System.ServiceModel.CommunicationException ex) {
                 p_data_out = 0;
                 p_txtError = ex.Message;
-                return 0;
+                return 1;
             }
             catch (System.TimeoutException ex) {
                 p_data_out = 0;
                 p_txtError = ex.Message;
-                return 0;
+                return 1;
             }
             catch (System.Exception ex) {
                 throw new COMException(ex.Message);
@@ -240,9 +240,9 @@ namespace KNmPalpsBD {
         
         public int Generic(object pDataIN, out object pDataOUT) {
             object[] l_DataIN;
-            if ((pDataIN is System.DBNull)) {
+            if (!(pDataIN is object[])) {
                 l_DataIN = new object[1];
-                l_DataIN[0] = "";
+                l_DataIN[0] = ((pDataIN is System.DBNull) ? "" : pDataIN);
             }
             else {
                 l_DataIN = ((object[])(pDataIN));
@@ -412,6 +412,9 @@ namespace KNmPalpsBD {
             this.g_valueA = valueA;
             this.g_valueB = valueB;
             KactusDiscovery.ServiceWrapper<KNmPalpsBD.ServiceReference.IDataService> sw = new KactusDiscovery.ServiceWrapper<KNmPalpsBD.ServiceReference.IDataService>(valueA, valueB);
+            if ((this.com != null)) {
+                ((System.ServiceModel.IClientChannel)(this.com)).Abort();
+            }
             this.com = sw.Channel;
         }
         
@@ -424,7 +427,15 @@ namespace KNmPalpsBD {
                     ((System.ServiceModel.IClientChannel)(com)).Abort();
                 }
                 else {
-                    ((System.ServiceModel.ICommunicationObject)(com)).Close();
+                    try {
+                        ((System.ServiceModel.ICommunicationObject)(com)).Close();
+                    }
+                    catch (System.ServiceModel.CommunicationException) {
+                        ((System.ServiceModel.IClientChannel)(com)).Abort();
+                    }
+                    catch (System.TimeoutException) {
+                        ((System.ServiceModel.IClientChannel)(com)).Abort();
+                    }
                 }
             }
         }
