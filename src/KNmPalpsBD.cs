@@ -21,7 +21,7 @@ namespace KNmPalpsBD {
         
         private string g_valueB;
         
-        private string Message = "El tiempo de inactividad ha sido superado, por favor ingrese nuevamente";
+        private string InactivityMessage = "El tiempo de inactividad ha sido superado, por favor ingrese nuevamente";
 
         public object AS_ApplyUpdates(string ProviderName, object Delta, int MaxErrors, out int ErrorCount, ref object OwnerData) {
             object aux;
@@ -128,7 +128,7 @@ namespace KNmPalpsBD {
                 return this.com.AS_DataRequest(ProviderName, aux);
             }
             catch (System.TimeoutException ex) {
-                throw new COMException((ex.GetType().FullName+Message));
+                throw new COMException((ex.GetType().FullName+InactivityMessage));
             }
             catch (System.Exception ex) {
                 throw new COMException((ex.GetType().FullName+ex.Message));
@@ -147,7 +147,7 @@ namespace KNmPalpsBD {
                 return this.com.AS_GetProviderNames();
             }
             catch (System.TimeoutException ex) {
-                throw new COMException((ex.GetType().FullName+Message));
+                throw new COMException((ex.GetType().FullName+InactivityMessage));
             }
             catch (System.Exception ex) {
                 throw new COMException((ex.GetType().FullName+ex.Message));
@@ -166,7 +166,7 @@ namespace KNmPalpsBD {
                 return this.com.AS_GetParams(ProviderName, ref OwnerData);
             }
             catch (System.TimeoutException ex) {
-                throw new COMException((ex.GetType().FullName+Message));
+                throw new COMException((ex.GetType().FullName+InactivityMessage));
             }
             catch (System.Exception ex) {
                 throw new COMException((ex.GetType().FullName+ex.Message));
@@ -185,7 +185,7 @@ namespace KNmPalpsBD {
                 return this.com.AS_RowRequest(ProviderName, Row, RequestType, ref OwnerData);
             }
             catch (System.TimeoutException ex) {
-                throw new COMException((ex.GetType().FullName+Message));
+                throw new COMException((ex.GetType().FullName+InactivityMessage));
             }
             catch (System.Exception ex) {
                 throw new COMException((ex.GetType().FullName+ex.Message));
@@ -203,7 +203,7 @@ namespace KNmPalpsBD {
                 throw new COMException(ex.Message);
             }
             catch (System.TimeoutException ex) {
-                throw new COMException((ex.GetType().FullName+Message));
+                throw new COMException((ex.GetType().FullName+InactivityMessage));
             }
             catch (System.Exception ex) {
                 throw new COMException((ex.GetType().FullName+ex.Message));
@@ -257,10 +257,10 @@ namespace KNmPalpsBD {
                 throw new COMException(Fault.Message);
             }
             catch (System.ServiceModel.CommunicationException ex) {
-                throw new COMException((ex.GetType().FullName+Message));
+                throw new COMException((ex.GetType().FullName+InactivityMessage));
             }
             catch (System.TimeoutException ex) {
-                throw new COMException((ex.GetType().FullName+Message));
+                throw new COMException((ex.GetType().FullName+InactivityMessage));
             }
             catch (System.Exception ex) {
                 throw new COMException((ex.GetType().FullName+ex.Message));
@@ -275,10 +275,10 @@ namespace KNmPalpsBD {
                 throw new COMException((ex.Message));
             }
             catch (System.ServiceModel.CommunicationException ex1) {
-                throw new COMException((ex1.GetType().FullName+"  "+Message));
+                throw new COMException((ex1.GetType().FullName+"  "+InactivityMessage));
             }
             catch (System.TimeoutException ex2) {
-                throw new COMException((ex2.GetType().FullName+"  "+Message));
+                throw new COMException((ex2.GetType().FullName+"  "+InactivityMessage));
             }
             catch (System.Exception ex3) {
                 throw new COMException((ex3.GetType().FullName+"  "+ex3.Message));
@@ -293,10 +293,10 @@ namespace KNmPalpsBD {
                 throw new COMException((ex.Message));
             }
             catch (System.ServiceModel.CommunicationException ex1) {
-                throw new COMException((ex1.GetType().FullName+"  "+Message));
+                throw new COMException((ex1.GetType().FullName+"  "+InactivityMessage));
             }
             catch (System.TimeoutException ex2) {
-                throw new COMException((ex2.GetType().FullName+"  "+Message));
+                throw new COMException((ex2.GetType().FullName+"  "+InactivityMessage));
             }
             catch (System.Exception ex3) {
                 throw new COMException((ex3.GetType().FullName+"  "+ex3.Message));
@@ -315,10 +315,10 @@ namespace KNmPalpsBD {
                 throw new COMException(Fault.Message);
             }
             catch (System.ServiceModel.CommunicationException ex) {
-                throw new COMException((ex.GetType().FullName+"  "+Message));
+                throw new COMException((ex.GetType().FullName+"  "+InactivityMessage));
             }
             catch (System.TimeoutException ex) {
-                throw new COMException((ex.GetType().FullName+"  "+Message));
+                throw new COMException((ex.GetType().FullName+"  "+InactivityMessage));
             }
             catch (System.Exception ex) {
                 throw new COMException((ex.GetType().FullName+"  "+ex.Message));
@@ -336,10 +336,10 @@ namespace KNmPalpsBD {
                 throw new COMException(Fault.Message);
             }
             catch (System.ServiceModel.CommunicationException ex) {
-                throw new COMException((ex.GetType().FullName+"  "+Message));
+                throw new COMException((ex.GetType().FullName+"  "+InactivityMessage));
             }
             catch (System.TimeoutException ex) {
-                throw new COMException((ex.GetType().FullName+"  "+Message));
+                throw new COMException((ex.GetType().FullName+"  "+InactivityMessage));
             }
             catch (System.Exception ex) {
                 throw new COMException((ex.GetType().FullName+"  "+ex.Message));
@@ -356,10 +356,10 @@ namespace KNmPalpsBD {
                 throw new COMException(Fault.Message);
             }
             catch (System.ServiceModel.CommunicationException ex) {
-                throw new COMException((ex.GetType().FullName+"  "+Message));
+                throw new COMException((ex.GetType().FullName+"  "+InactivityMessage));
             }
             catch (System.TimeoutException ex) {
-                throw new COMException((ex.GetType().FullName+"  "+Message));
+                throw new COMException((ex.GetType().FullName+"  "+InactivityMessage));
             }
             catch (System.Exception ex) {
                 throw new COMException((ex.GetType().FullName+"  "+ex.Message));
