@@ -274,14 +274,14 @@ namespace KNmPalpsBD {
             catch (System.ServiceModel.FaultException ex) {
                 throw new COMException((ex.Message));
             }
-            catch (System.ServiceModel.CommunicationException ex1) {
-                throw new COMException((ex1.GetType().FullName+"  "+InactivityMessage));
+            catch (System.ServiceModel.CommunicationException ex) {
+                throw new COMException((ex.GetType().FullName+"  "+InactivityMessage));
             }
-            catch (System.TimeoutException ex2) {
-                throw new COMException((ex2.GetType().FullName+"  "+InactivityMessage));
+            catch (System.TimeoutException ex) {
+                throw new COMException((ex.GetType().FullName+"  "+InactivityMessage));
             }
-            catch (System.Exception ex3) {
-                throw new COMException((ex3.GetType().FullName+"  "+ex3.Message));
+            catch (System.Exception ex) {
+                throw new COMException((ex.GetType().FullName+"  "+ex.Message));
             }
         }
         
@@ -292,14 +292,14 @@ namespace KNmPalpsBD {
             catch (System.ServiceModel.FaultException ex) {
                 throw new COMException((ex.Message));
             }
-            catch (System.ServiceModel.CommunicationException ex1) {
-                throw new COMException((ex1.GetType().FullName+"  "+InactivityMessage));
+            catch (System.ServiceModel.CommunicationException ex) {
+                throw new COMException((ex.GetType().FullName+"  "+InactivityMessage));
             }
-            catch (System.TimeoutException ex2) {
-                throw new COMException((ex2.GetType().FullName+"  "+InactivityMessage));
+            catch (System.TimeoutException ex) {
+                throw new COMException((ex.GetType().FullName+"  "+InactivityMessage));
             }
-            catch (System.Exception ex3) {
-                throw new COMException((ex3.GetType().FullName+"  "+ex3.Message));
+            catch (System.Exception ex) {
+                throw new COMException((ex.GetType().FullName+"  "+ex.Message));
             }
         }
         
