@@ -329,8 +329,7 @@ namespace KNmPalpsBD {
             try {
                 object[] l_DataIN;
                 l_DataIN = ((object[])(pDataIN));
-                int retval = this.com.GenerarRMT(l_DataIN);
-                return retval;
+                return this.com.GenerarRMT(l_DataIN);
             }
             catch (System.ServiceModel.FaultException Fault) {
                 throw new COMException(Fault.Message);
